@@ -1,0 +1,32 @@
+using System;
+
+
+namespace SelbeNia.Classes.CommandCreator
+{
+    /// <summary>
+    /// Copies CheckMulti.dll, license.dll and envreg.exe to the Admin$ share of each listed
+    /// computer.
+    /// </summary>
+    class clReadVersionActiveCommandCreator : ICommandCreator
+    {
+        public string CreateCommand(clData installationData)
+        {
+            try
+            {
+                // FOR /F reads the first space-separated token of each line of the list file, so
+                // the file needs one computer name per line.
+                string sDefaultCommand = "FOR /F %%i IN (" + installationData.CompListFilePath + ") DO "+
+                    " copy CheckMulti.dll, \\\\%%i\\Admin$ & copy license.dll, \\\\%%i\\Admin$ & copy envreg.exe, \\\\%%i\\Admin$\\envreg 1" + 13.ToString() + "\n"
+                    + installationData.CommandSetIndicateOfEndProcess
+                    + "\r\n" + installationData.PauseAfterProcessingText;
+                return sDefaultCommand;
+            }
+            catch (Exception)
+            {
+                return "";
+            }
+        }              
+
+    }
+    
+ }

@@ -1,0 +1,7 @@
+/// <summary>
+/// Shared contract so callers can start any task through one call.
+/// </summary>
+internal interface IExecutable
+{
+    void Execute();
+}
