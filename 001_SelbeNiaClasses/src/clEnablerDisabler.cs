@@ -1,7 +1,7 @@
 using System.Drawing;
 using System.IO;
 using System.Windows.Forms;
-using static SelbeNia.Classes.clFunctions;
+using static clFunctions;
 
 namespace SelbeNia.Classes
 {

@@ -1,4 +1,4 @@
-using static SelbeNia.Classes.clFunctions;
+using static clFunctions;
 
 namespace SelbeNia.Classes
 {

@@ -1,5 +1,5 @@
 using System;
-using static SelbeNia.Classes.clFunctions;
+using static clFunctions;
 
 namespace SelbeNia.Classes
 {

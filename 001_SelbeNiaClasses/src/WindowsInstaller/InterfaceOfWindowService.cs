@@ -56,10 +56,16 @@ namespace WindowsInstaller
     }
 
     /// <summary>
-    /// Declares no members, so nothing can be called through this type.
+    /// Execute runs the query and Fetch returns its next row, or null when there is none.
     /// </summary>
     [ComImport, TypeIdentifier, Guid("000C1092-0000-0000-C000-000000000046"), InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
     public interface View
     {
+        [DispId(1), MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)]
+        void Execute([In, MarshalAs(UnmanagedType.Interface)] Record Params);
+
+        [return: MarshalAs(UnmanagedType.Interface)]
+        [DispId(2), MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)]
+        Record Fetch();
     }
 }

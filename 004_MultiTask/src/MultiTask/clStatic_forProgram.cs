@@ -292,6 +292,10 @@ namespace MultiTask
         /// </summary>
         public static string CompStatusesFilePath = @"C:\ProgramData\ritaCompStatuses.txt";
         public static string FileStatusesFilePath = @"C:\ProgramData\ritaFileStatuses.txt";
+        public static string CompsForProcessFilePath = @"C:\ProgramData\ritaCompForProcess.txt";
+        public static string CompsForRemoteProcessFilePath = @"C:\ProgramData\ritaCompForRemoteProcess.txt";
+        public static string CommandForProcessFilePath = @"C:\ProgramData\ritaCommandForProcess.txt";
+        public static string RemoteExecutorErrorsFilePath = @"C:\ProgramData\ritaRemoteExecutorErrors.txt";
 
 
         #endregion Work with textFiles for save Status
