@@ -44,6 +44,7 @@ namespace SelbeNia.Classes
             }
             else
             {
+                frm.btnInstall.Enabled = true;
                 if (!k)
                 {
                     frm.btnRegistration.Enabled = true;

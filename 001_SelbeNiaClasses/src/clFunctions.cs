@@ -131,9 +131,11 @@ static class clFunctions
     public static string ReadValueFromRegister(string Str_FolderPath, string Str_PrmName)
     {
         string Str_PrmValue;
+        // Checked before the key is opened: under Mono, closing another handle to the same key
+        // empties this one.
+        bool FlagFolderExist = Folder_Exist(Str_FolderPath);
         RegistryKey currentkey = Registry.CurrentUser;
         RegistryKey ProductKey = currentkey.OpenSubKey(Str_FolderPath, false);
-        bool FlagFolderExist = Folder_Exist(Str_FolderPath);
 
         if (FlagFolderExist)
         {

@@ -81,7 +81,7 @@ namespace SelbeNia.Classes
             else
             {
                 // With no checked list given, every computer from the list file is processed.
-                CompList = clFunctions.GetComputers_v1();
+                CompList = this.compReader.Read();
             }
 
             //1. Check network path 
@@ -105,6 +105,10 @@ namespace SelbeNia.Classes
 
             // CompStatusArr is read by the same index as CompList, so the status file must list
             // the computers in the same order and count as CompList.
+            if (RemoteExecutor.Errors == null)
+            {
+                RemoteExecutor.Errors = new Dictionary<string, string>();
+            }
             for (int i = CompList.Count - 1; i >= 0; i--)
             {
                 if (CompStatusArr[i].Status == NetworkStatus.OK)
@@ -113,9 +117,6 @@ namespace SelbeNia.Classes
                 }
                 else
                 {
-                    // The dictionary is replaced on each unreachable computer, so only the last
-                    // one's error survives this loop.
-                    RemoteExecutor.Errors = new Dictionary<string, string>();
                     RemoteExecutor.Errors.Add(CompList[i], CompStatusArr[i].Status);
                 }
             }
@@ -135,8 +136,7 @@ namespace SelbeNia.Classes
             Process RemoteProcess = Process.Start(RemoteProcessStartInfo);
             RemoteProcess.WaitForExit();
             // Errors reported by the remote run are merged into the executor's dictionary,
-            // overwriting any earlier error for the same computer. Nothing is merged when that
-            // dictionary is null.
+            // overwriting any earlier error for the same computer.
             if(File.Exists(clStatic.RemoteExecutorErrorsFilePath))
             {
                 Dictionary<string, string> Errors1 = clStatic.ImportRemoteExecutionErrorsFromTextFile(clStatic.RemoteExecutorErrorsFilePath);

@@ -44,11 +44,11 @@ internal static class clFunctions
     public static String ReadValueFromRegister(String Str_FolderPath, string Str_PrmName)
     {
         String parValue;
+        // Checked before the key is opened: under Mono, closing another handle to the same key
+        // empties this one. This check only decides whether skSess is non-null before it is used.
+        bool FolderExist = Folder_Exist(Str_FolderPath);
         Microsoft.Win32.RegistryKey rk = Registry.CurrentUser;
         Microsoft.Win32.RegistryKey skSess = rk.OpenSubKey(Str_FolderPath, false);
-        // The key was already opened above; this second check only decides whether skSess is
-        // non-null before it is used.
-        bool FolderExist = Folder_Exist(Str_FolderPath);
 
         if (FolderExist)
         {
