@@ -59,7 +59,7 @@ namespace Tests
             Main();
             Main("9");
             Assert.False(File.Exists(Share + "EnvPar.txt"));
-            Assert.Null(Registry.CurrentUser.OpenSubKey(@"SOFTWARE\IT"));
+            Assert.Empty(Registry.CurrentUser.OpenSubKey(@"SOFTWARE\IT\").GetValueNames());
         }
 
         [Fact]
@@ -68,7 +68,8 @@ namespace Tests
             var ex = Assert.Throws<TypeInitializationException>(() => Main("0,", "SOMEKEY"));
             Assert.IsType<NotSupportedException>(ex.InnerException);
             Assert.Throws<TypeInitializationException>(() => Main("2,", "SOMEKEY"));
-            Assert.Null(Registry.CurrentUser.OpenSubKey(@"SOFTWARE\IT"));
+            Assert.Empty(Registry.CurrentUser.OpenSubKey(@"SOFTWARE\IT\").GetValueNames());
+            Assert.Empty(Registry.CurrentUser.OpenSubKey(@"SOFTWARE\IT\UserSettings\").GetValueNames());
         }
 
         [Fact]

@@ -1,7 +1,11 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Reflection;
+using System.Windows.Forms;
 using Microsoft.Win32;
+using SelbeNia.Classes.Observer;
 using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
@@ -32,7 +36,14 @@ namespace Tests
                     Directory.Delete(dir, true);
             Directory.CreateDirectory(ShareFolder);
             Directory.CreateDirectory(ReachableFolder);
-            Registry.CurrentUser.DeleteSubKeyTree(@"SOFTWARE\IT", false);
+            // Values are cleared rather than keys deleted: Mono keeps writing a deleted key's
+            // values to its vanished folder.
+            foreach (var path in new[] { @"SOFTWARE\IT\", @"SOFTWARE\IT\RIT\", @"SOFTWARE\IT\UserSettings\" })
+            {
+                var key = Registry.CurrentUser.CreateSubKey(path);
+                foreach (var name in key.GetValueNames())
+                    key.DeleteValue(name);
+            }
         }
 
         public static void SaveSetting(string name, string value)
@@ -53,6 +64,34 @@ namespace Tests
                 System.Runtime.ExceptionServices.ExceptionDispatchInfo.Capture(ex.InnerException).Throw();
                 throw;
             }
+        }
+
+        /// <summary>
+        /// Runs a job as the user would sit through it: closes each message box, keeping its text,
+        /// and presses Stop on each progress window once it waits.
+        /// </summary>
+        public static List<string> Answering(Action action)
+        {
+            var messages = new List<string>();
+            using (var timer = new Timer() { Interval = 200 })
+            {
+                timer.Tick += (s, e) =>
+                {
+                    foreach (var form in Application.OpenForms.Cast<Form>().ToList())
+                    {
+                        if (form.GetType().Name == "MessageBoxForm")
+                        {
+                            messages.Add(Field<string>(form, "msgbox_text"));
+                            form.Close();
+                        }
+                        if (form is frmObserverProgress progress)
+                            progress.isTerminateExecution = true;
+                    }
+                };
+                timer.Start();
+                action();
+            }
+            return messages;
         }
 
         public static T Field<T>(object target, string name)

@@ -232,6 +232,10 @@ namespace SelbeNia
         {
             btnOnOff(btnDownLoadMSP, false);
             clMSPDownloader EnvMSPdis = new clMSPDownloader(clStatic.InstallationData);
+            using (frmDownloadProgress frm = new frmDownloadProgress(EnvMSPdis.isProcess))
+            {
+                frm.ShowDialog();
+            }
             btnOnOff(btnDownLoadMSP, true);
         }
 
@@ -248,7 +252,19 @@ namespace SelbeNia
 
         private void btnCreateListOfComputer_Click(object sender, EventArgs e)
         {
-            
+            // GetComputers_v1 has already told the user when it could not make a list.
+            var comps = clFunctions.GetComputers_v1();
+            if (comps == null || comps.Count == 0) return;
+            using (SaveFileDialog saveFileDialog = new SaveFileDialog())
+            {
+                saveFileDialog.Filter = @"txt files (*.txt)|*.txt";
+                saveFileDialog.RestoreDirectory = true;
+
+                if (saveFileDialog.ShowDialog() != DialogResult.OK) return;
+
+                File.WriteAllLines(saveFileDialog.FileName, comps);
+                txtCompListFilePath.Text = saveFileDialog.FileName;
+            }
         }
 
         private void btnSaveAndCheckStatus_Click(object sender, EventArgs e)
