@@ -5,6 +5,7 @@ using SelbeNia.Classes.Instalation;
 using SelbeNia.Classes.Observer;
 using System;
 using System.Collections.Generic;
+using System.Data;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
@@ -173,10 +174,17 @@ namespace SelbeNia
             return clStatic.InstallationData.MegaSets.Sets[cbSets.SelectedIndex - 1].Name;
         }
 
+        /// <summary>
+        /// RefreshGrid matches grid rows to table rows by index, so it runs unfiltered.
+        /// </summary>
         private void RefreshSets()
         {
-            if (dgvComputers.DataSource != null)
+            var table = dgvComputers.DataSource as DataTable;
+            if (table != null)
+            {
+                table.DefaultView.RowFilter = "";
                 clStatic.InstallationData.MegaSets.RefreshGrid(dgvComputers);
+            }
             FillSets();
             FilterGrid();
         }
@@ -187,15 +195,13 @@ namespace SelbeNia
             RefreshSets();
         }
 
-        /// <summary>
-        /// Hides the rows of other sets, keeping grid rows aligned with the table's rows.
-        /// </summary>
         private void FilterGrid()
         {
+            var table = dgvComputers.DataSource as DataTable;
+            if (table == null)
+                return;
             string setName = SelectedSetName();
-            dgvComputers.CurrentCell = null;
-            foreach (DataGridViewRow row in dgvComputers.Rows)
-                row.Visible = setName == null || Convert.ToString(row.Cells["SetColumn"].Value) == setName;
+            table.DefaultView.RowFilter = setName == null ? "" : "SetColumn = '" + setName.Replace("'", "''") + "'";
         }
 
         private List<string> GetCheckedComputers()
@@ -214,8 +220,7 @@ namespace SelbeNia
         private void FillGrid(clGridFiller gridFiller)
         {
             ShowProgress(gridFiller);
-            clStatic.InstallationData.MegaSets.RefreshGrid(dgvComputers);
-            FilterGrid();
+            RefreshSets();
         }
 
         private void RunOnCheckedComputers(ICommandCreator commandCreator, string batFileName)

@@ -112,6 +112,8 @@ static class clFunctions
             ProductKey = currentKey.CreateSubKey(st);
         }
         ProductKey.SetValue(parName, Value);
+        // Closing writes the value out at once, so MultiTask.exe started next reads it.
+        ProductKey.Close();
     }
 
     public static bool Folder_Exist(string Str_FolderPath)

@@ -37,9 +37,10 @@ namespace SelbeNia.Classes.Downloader
 
                 }
                 f = new FileInfo(installationData.MSPFilePath);
-                // Only the directory of the entered path is kept, and the file name is always
+                // Only the directory of the entered path is kept, as it was written (Mono's
+                // FullName turns \\srv\share into /srv/share), and the file name is always
                 // rebuilt, e.g. "Cumulative" + number + ".msp".
-                string MSPFilePath = f.Directory.FullName + @"\" + FullMSPLink;
+                string MSPFilePath = Path.GetDirectoryName(f.ToString()) + @"\" + FullMSPLink;
 
                 Task t = new Task(() => {
                     try
