@@ -26,6 +26,11 @@ namespace Tests
             form.Show();
         }
 
+        MainFormTests(MainForm form)
+        {
+            this.form = form;
+        }
+
         public void Dispose()
         {
             form.Dispose();
@@ -101,14 +106,34 @@ namespace Tests
         [Fact]
         public void PatchDeleteAndRegistrationWriteTheirBatches()
         {
-            CheckReachable();
-            Env.Field<TextBox>(form, "txtLicenseKey").Text = "AB-CD";
-            Click("btnPatch_Click");
-            Click("btnDelete_Click");
-            Click("btnRegistration_Click");
-            Assert.StartsWith(" msiexec /p", File.ReadAllText(Env.ReachableFolder + "envmsipatch.bat"));
-            Assert.StartsWith(" wmic product where name=\"Environment\"", File.ReadAllText(Env.ReachableFolder + "envdelete.bat"));
-            Assert.StartsWith("envreg 0, \"AB-CD\"", File.ReadAllText(Env.ReachableFolder + "envregistration.bat"));
+            // The clicks run in a fresh domain, where clStatic.InstallationData is the one that
+            // clStatic itself made, as in the program.
+            var domain = AppDomain.CreateDomain("SelbeNia", null, AppDomain.CurrentDomain.SetupInformation);
+            try
+            {
+                domain.DoCallBack(PatchDeleteAndRegisterInAFreshProgram);
+            }
+            finally
+            {
+                AppDomain.Unload(domain);
+            }
+            var batches = new[] { "envmsipatch.bat", "envdelete.bat", "envregistration.bat" }.Select(name => File.ReadAllText(Env.ReachableFolder + name)).ToList();
+            Assert.StartsWith(" msiexec /p", batches[0]);
+            Assert.StartsWith(" wmic product where name=\"Environment\"", batches[1]);
+            Assert.StartsWith("envreg 0, \"AB-CD\"", batches[2]);
+            Assert.All(batches, batch => Assert.Contains(" envreg 3, envprocess.txt\r\n", batch));
+        }
+
+        static void PatchDeleteAndRegisterInAFreshProgram()
+        {
+            var test = new MainFormTests(new MainForm());
+            test.form.Show();
+            test.CheckReachable();
+            Env.Field<TextBox>(test.form, "txtLicenseKey").Text = "AB-CD";
+            test.Click("btnPatch_Click");
+            test.Click("btnDelete_Click");
+            test.Click("btnRegistration_Click");
+            test.form.Dispose();
         }
 
         [Fact]

@@ -10,8 +10,8 @@ namespace SelbeNia.Classes
     internal class clStatic
     {
 
-        public static clData InstallationData = new clData();
         public static string ProcessFileName = "envprocess.txt";
+        public static clData InstallationData = new clData();
 
 
         public static string GridFillFileName = "EnvPar.txt";
