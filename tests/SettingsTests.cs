@@ -110,15 +110,19 @@ namespace Tests
         }
 
         [Fact]
-        public void MspIsDownloadedBesideTheMsi()
+        public void MspIsDownloadedBesideTheMsiAndSaved()
         {
-            var data = new clData() { MSIFilePath = Env.Share + "EnvironmentSetup.msi", MSPFilePath = "" };
-            data.LatestNumbers = new clCheckerLatestVersion().Check();
-            using (var frm = new frmDownloadProgress(new clMSPDownloader(data).isProcess))
-                frm.ShowDialog();
-            Assert.EndsWith("Cumulative16.0.4270.msp", data.MSPFilePath);
-            Assert.Equal(data.MSPFilePath, clFunctions.ReadValueFromRegister(@"SOFTWARE\IT\RIT\", "MSPFilePath"));
-            Assert.Equal("16.0.4270", clFunctions.GetMSPVersion(Env.ShareFolder + "Cumulative16.0.4270.msp"));
+            Env.SaveSetting("MSIFilePath", Env.Share + "EnvironmentSetup.msi");
+            Env.SaveSetting("CompListFilePath", Env.Share + "comps.txt");
+            clStatic.InstallationData.LatestNumbers = new clCheckerLatestVersion().Check();
+            using (var frm = Open())
+            {
+                Env.Call(frm, "btnDownLoadMSP_Click", null, EventArgs.Empty);
+                Assert.Equal("16.0.4270", Env.Field<Label>(frm, "lbVersMSP").Text);
+                Env.Answering(() => Env.Call(frm, "btnOk_Click", null, EventArgs.Empty));
+            }
+            Assert.True(File.Exists(Env.ShareFolder + "Cumulative16.0.4270.msp"));
+            Assert.EndsWith(@"share\Cumulative16.0.4270.msp", clFunctions.ReadValueFromRegister(@"SOFTWARE\IT\RIT\", "MSPFilePath"));
         }
 
         [Fact]

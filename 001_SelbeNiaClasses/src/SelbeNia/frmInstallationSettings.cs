@@ -236,6 +236,7 @@ namespace SelbeNia
             {
                 frm.ShowDialog();
             }
+            txtMSPFilePath.Text = clStatic.InstallationData.MSPFilePath;
             btnOnOff(btnDownLoadMSP, true);
         }
 
