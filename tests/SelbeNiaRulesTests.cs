@@ -88,9 +88,12 @@ namespace Tests
         }
 
         [Fact]
-        public void AnUnsignedFileIsNotSigned()
+        public void TheHelperFilesAreBuiltSignedAndAnUnsignedFileIsNot()
         {
-            Assert.False(new clSignVerificator().isSigned(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "envreg.exe")));
+            var verificator = new clSignVerificator();
+            foreach (var file in new[] { "CheckMulti.dll", "license.dll", "envreg.exe" })
+                Assert.True(verificator.isSigned(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, file)), file);
+            Assert.False(verificator.isSigned(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "SelbeNia.exe")));
         }
     }
 }
