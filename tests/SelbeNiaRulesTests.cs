@@ -53,6 +53,10 @@ namespace Tests
             Assert.StartsWith(" wmic product where name=\"Environment\" call uninstall /nointeractive\r\n envreg 3, envprocess.txt", new clDeleteCommandCreator().CreateCommand(data));
             Assert.StartsWith("envreg 0, \"AB-CD\"\r\n envreg 3, envprocess.txt", new clRegistrationCommandCreator() { LicenseKey = "AB\"-CD\r\n" }.CreateCommand(data));
             Assert.Equal("\\\\%%i\\Admin$\\envreg 1\r\n\\\\%%i\\Admin$\\envreg 3, envprocess.txt\r\n pause ", new clCopyCheckMultiLicenseEnvregCommandCreator().CreateCommand(data));
+            data.CompListFilePath = @"\\srv\my share\comps.txt";
+            var copy = new clReadVersionActiveCommandCreator().CreateCommand(data);
+            Assert.StartsWith("FOR /F \"usebackq\" %%i IN (\"\\\\srv\\my share\\comps.txt\") DO ", copy);
+            Assert.EndsWith("\\\\%%i\\Admin$\\envreg 1\r\n envreg 3, envprocess.txt\r\n pause ", copy);
         }
 
         [Fact]

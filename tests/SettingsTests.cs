@@ -60,8 +60,9 @@ namespace Tests
                 Assert.Equal("This is not network folder", Error(frm, "txtMSIFilePath"));
 
                 Type(frm, Env.Share + "EnvironmentSetup.msi", Env.Share + "missing.msp", Env.Share + "comps.txt");
-                Env.Call(frm, "btnOk_Click", null, EventArgs.Empty);
+                Env.Call(frm, "btnSaveAndCheckStatus_Click", null, EventArgs.Empty);
                 Assert.Equal("File doesn't exist", Error(frm, "txtMSPFilePath"));
+                Assert.False(frm.bcheckstatus);
 
                 Assert.True(frm.Visible);
                 Assert.Equal("", clFunctions.ReadValueFromRegister(@"SOFTWARE\IT\RIT\", "MSIFilePath"));

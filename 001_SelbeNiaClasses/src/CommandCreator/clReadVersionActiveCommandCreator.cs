@@ -14,9 +14,10 @@ namespace SelbeNia.Classes.CommandCreator
             try
             {
                 // FOR /F reads the first space-separated token of each line of the list file, so
-                // the file needs one computer name per line.
-                string sDefaultCommand = "FOR /F %%i IN (" + installationData.CompListFilePath + ") DO "+
-                    " copy CheckMulti.dll, \\\\%%i\\Admin$ & copy license.dll, \\\\%%i\\Admin$ & copy envreg.exe, \\\\%%i\\Admin$\\envreg 1" + 13.ToString() + "\n"
+                // the file needs one computer name per line; usebackq lets the quoted path name the
+                // file even when it holds spaces.
+                string sDefaultCommand = "FOR /F \"usebackq\" %%i IN (\"" + installationData.CompListFilePath + "\") DO "+
+                    " copy CheckMulti.dll, \\\\%%i\\Admin$ & copy license.dll, \\\\%%i\\Admin$ & copy envreg.exe, \\\\%%i\\Admin$\\envreg 1" + ((char)13).ToString() + "\n"
                     + installationData.CommandSetIndicateOfEndProcess
                     + "\r\n" + installationData.PauseAfterProcessingText;
                 return sDefaultCommand;

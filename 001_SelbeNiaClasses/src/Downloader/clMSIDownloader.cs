@@ -24,7 +24,7 @@ namespace SelbeNia.Classes.Downloader
 
         public bool isProcess(frmDownloadProgress frm)
         {
-            WebClient wc = new WebClient();
+            using WebClient wc = new WebClient();
             Uri Uri = new Uri(@"https://downloads.example/files/EnvironmentSetup.msi");
             string MSIFilePath = installationData.MSIFilePath;
             bool isTaskError = false;

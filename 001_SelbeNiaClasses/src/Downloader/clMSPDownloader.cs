@@ -20,7 +20,7 @@ namespace SelbeNia.Classes.Downloader
         }
         public bool isProcess(frmDownloadProgress frm)
         {
-            WebClient wc = new WebClient();
+            using WebClient wc = new WebClient();
             string sMSPLinkFileOnSite = "Cumulative" + installationData.LatestNumbers.LatestPatchNumberOnSite;
             string FullMSPLink = sMSPLinkFileOnSite + ".msp";
             Uri Uri = new Uri(@"https://downloads.example/files/patches/" + FullMSPLink);

@@ -31,26 +31,32 @@ namespace SelbeNia.Classes.NetworkBrowser
         NewDelivery = 0x8000
     }
     // STRRET structure for returning strings from IShellFolder member functions
-    [StructLayout(LayoutKind.Explicit, Size = 264)]
+    [StructLayout(LayoutKind.Sequential, Size = 272)]
     public struct STRRET
     {
         /// <summary>
-        /// Size 264 is the 4-byte uType plus a 260-byte union, and uType decides which overlapping
-        /// member at offset 4 is valid.
+        /// The 260-byte union follows uType at pointer alignment, offset 4 in a 32-bit process and
+        /// 8 in a 64-bit one, so Size 272 holds either; uType decides which overlapping member of
+        /// it is valid.
         /// </summary>
-        [FieldOffset(0)]
         public uint uType;                  // One of the STRRET_* values
 
-        [FieldOffset(4)]
+        public STRRETUnion Data;
+    }
+
+    [StructLayout(LayoutKind.Explicit)]
+    public struct STRRETUnion
+    {
+        [FieldOffset(0)]
         public IntPtr pOleStr;              // must be freed by caller of GetDisplayNameOf
 
-        [FieldOffset(4)]
+        [FieldOffset(0)]
         public IntPtr pStr;                 // NOT USED
 
-        [FieldOffset(4)]
+        [FieldOffset(0)]
         public uint uOffset;                // Offset into SHITEMID
 
-        [FieldOffset(4)]
+        [FieldOffset(0)]
         public IntPtr cStr;                 // Buffer to fill in (ANSI)
     }
 
@@ -164,7 +170,7 @@ namespace SelbeNia.Classes.NetworkBrowser
             IntPtr hwnd,
             IntPtr pidl,
             string pszName,
-            SHCONTF uFlags,
+            SHGNO uFlags,
             out IntPtr ppidlOut);
     }
 

@@ -48,6 +48,7 @@ namespace SelbeNia
                       !(txtMSPFilePath.Text == "") &&
                       (!PathValidating(txtMSPFilePath) || !TwoSlashPathValidating(txtMSPFilePath)))
             {
+                bcheckstatus = false;
                 return;
             }
 
@@ -270,10 +271,10 @@ namespace SelbeNia
 
         private void btnSaveAndCheckStatus_Click(object sender, EventArgs e)
         {
-            // PerformClick runs the same validation and save as the Save button. bcheckstatus is
-            // set afterwards in either case.
-            btnOk.PerformClick();
+            // PerformClick runs the same validation and save as the Save button, which clears
+            // bcheckstatus again when a check refuses the save.
             bcheckstatus = true;
+            btnOk.PerformClick();
         }
     }
 }

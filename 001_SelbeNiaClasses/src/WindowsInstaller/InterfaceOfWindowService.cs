@@ -58,7 +58,7 @@ namespace WindowsInstaller
     /// <summary>
     /// Execute runs the query and Fetch returns its next row, or null when there is none.
     /// </summary>
-    [ComImport, TypeIdentifier, Guid("000C1092-0000-0000-C000-000000000046"), InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
+    [ComImport, TypeIdentifier, Guid("000C109C-0000-0000-C000-000000000046"), InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
     public interface View
     {
         [DispId(1), MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)]
