@@ -137,7 +137,7 @@ static class clFunctions
         // empties this one.
         bool FlagFolderExist = Folder_Exist(Str_FolderPath);
         RegistryKey currentkey = Registry.CurrentUser;
-        RegistryKey ProductKey = currentkey.OpenSubKey(Str_FolderPath, false);
+        using RegistryKey ProductKey = currentkey.OpenSubKey(Str_FolderPath, false);
 
         if (FlagFolderExist)
         {

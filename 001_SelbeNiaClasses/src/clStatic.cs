@@ -11,10 +11,10 @@ namespace SelbeNia.Classes
     {
 
         public static string ProcessFileName = "envprocess.txt";
+        public static string GridFillFileName = "EnvPar.txt";
         public static clData InstallationData = new clData();
 
 
-        public static string GridFillFileName = "EnvPar.txt";
 
 
         public static string UndefinedSetName = "Undefined";
@@ -143,13 +143,14 @@ namespace SelbeNia.Classes
             using (System.Diagnostics.Process p = System.Diagnostics.Process.Start(info))
             {
                 int timeout = 3000; // Время ожидания в миллисекундах (3 секунды)
-                // After three seconds the probe is reported as Unaccessible; the PowerShell
-                // process is not killed and may go on running.
+                // After three seconds the probe is reported as Unaccessible, and the PowerShell
+                // process is stopped.
                 p.WaitForExit(timeout);
 
                 if (!p.HasExited)
                 {
                     // Процесс не завершился в течение таймаута
+                    p.Kill();
                     return new clCompStatus()
                     {
                         CompName = comp,
@@ -232,8 +233,8 @@ namespace SelbeNia.Classes
             var lines = output.Split('\n');
             foreach (var line in lines)
             {
-                // Success is judged by "ok" appearing anywhere in a lower-cased output line.
-                if (line.ToLower().Contains("ok"))
+                // Success is judged by net use's "The command completed successfully."
+                if (line.ToLower().Contains("successfully"))
                     return true;
             }
             return false;

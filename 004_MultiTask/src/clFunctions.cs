@@ -20,6 +20,7 @@ internal static class clFunctions
 
         //запись параметра
         skSess.SetValue(parName, Value);
+        skSess.Close();
 
     }
 
@@ -48,7 +49,7 @@ internal static class clFunctions
         // empties this one. This check only decides whether skSess is non-null before it is used.
         bool FolderExist = Folder_Exist(Str_FolderPath);
         Microsoft.Win32.RegistryKey rk = Registry.CurrentUser;
-        Microsoft.Win32.RegistryKey skSess = rk.OpenSubKey(Str_FolderPath, false);
+        using Microsoft.Win32.RegistryKey skSess = rk.OpenSubKey(Str_FolderPath, false);
 
         if (FolderExist)
         {

@@ -116,12 +116,13 @@ namespace MultiTask
             {
                 int timeout = 3000;// 3секунды
 
-                // After 3000 ms an unfinished probe counts as unaccessible; the process is left
-                // running.
+                // After 3000 ms an unfinished probe counts as unaccessible, and the process is
+                // stopped.
                 p.WaitForExit(timeout);
 
                 if (!p.HasExited)
                 {
+                    p.Kill();
                     return new clCompStatus()
                     {
                         CompName = comp,
@@ -214,9 +215,8 @@ namespace MultiTask
             // о доступности сетевого ресурса
             foreach (string line in result.Split('\n'))
             {
-                // Any line containing "ok" counts as success, including words that only contain
-                // those letters.
-                if (line.ToLower().Contains("ok"))
+                // net use ends a successful connection with "The command completed successfully."
+                if (line.ToLower().Contains("successfully"))
                 {
                     // Данные есть
                     return true;
