@@ -23,6 +23,7 @@ namespace envreg
             if (reg_kSubKey == null)
                 reg_kSubKey = reg_k.CreateSubKey(sFolderPath);
             reg_kSubKey.SetValue(parName, Value);
+            reg_kSubKey.Close();
         }
         public static void saveAdminPermission(string permission)
         {
@@ -188,6 +189,7 @@ static class clFunctions
 
 
         reg_kSubKey.SetValue(parName, Value);
+        reg_kSubKey.Close();
     }
     static public bool Folder_Exist(string Str_FolderPath, bool isCurrentUser)
     {
@@ -219,7 +221,7 @@ static class clFunctions
             hive = Microsoft.Win32.Registry.CurrentUser;
         else
             hive = Microsoft.Win32.Registry.LocalMachine;
-        RegistryKey _key = hive.OpenSubKey(Str_FolderPath, false);
+        using RegistryKey _key = hive.OpenSubKey(Str_FolderPath, false);
         // The key is opened once here and again inside Folder_Exist; only _key is used for
         // reading.
         bool exist = Folder_Exist(Str_FolderPath, isCurrentUser);
