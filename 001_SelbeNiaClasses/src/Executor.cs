@@ -27,9 +27,9 @@ namespace SelbeNia.Classes
                 // UseShellExecute is set after SetCMD so that it always takes this value, whatever
                 // SetCMD does.
                 startInfo.UseShellExecute = true;
-                System.Diagnostics.Process botProcess = System.Diagnostics.Process.Start(startInfo);
+                System.Diagnostics.Process startedProcess = System.Diagnostics.Process.Start(startInfo);
                 // Blocks the calling thread until the started process exits.
-                botProcess.WaitForExit();
+                startedProcess.WaitForExit();
                 if (!isCMDShow)
                     frm.Close();
                 return true;

@@ -10,17 +10,17 @@ namespace SelbeNia.Classes
         public string FilePath;
         public List<string> Read()
         {
-            List<string> ListFiles = new List<string>();
+            List<string> compList = new List<string>();
             using (StreamReader streamReader = new StreamReader(FilePath))
             {
                 // Peek returns -1 only at end of stream, so an empty file gives an empty list and
                 // a blank last line is still read.
                 while (streamReader.Peek() >= 0)
                 {
-                    ListFiles.Add(streamReader.ReadLine());
+                    compList.Add(streamReader.ReadLine());
                 }
             }
-            return ListFiles;
+            return compList;
         }
     }
 }

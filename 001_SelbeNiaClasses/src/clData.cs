@@ -100,7 +100,7 @@ namespace SelbeNia.Classes
         /// </summary>
         public object Clone()
         {
-            // UseAdministratorName, isCMDShow, EnvSysyFolder, isCheckMSIVersion and the envreg
+            // UseAdministratorName, isCMDShow, EnvSysFolder, isCheckMSIVersion and the envreg
             // command strings are not copied, so the clone has their defaults.
             clData item = new clData();
             item.LatestNumbers = this.LatestNumbers;
@@ -128,9 +128,9 @@ namespace SelbeNia.Classes
                 // Reads the path from the shared clStatic.InstallationData rather than this
                 // instance, and stores the folder with a trailing backslash so file names can be
                 // appended directly.
-                EnvSysyFolder = Path.GetDirectoryName(clStatic.InstallationData.MSIFilePath) + "\\";
+                EnvSysFolder = Path.GetDirectoryName(clStatic.InstallationData.MSIFilePath) + "\\";
                 var CheckMultisource = Application.StartupPath + "\\CheckMulti.dll";
-                var CheckMultitrg = EnvSysyFolder + "CheckMulti.dll";
+                var CheckMultitrg = EnvSysFolder + "CheckMulti.dll";
                 if (!sv.isSigned(CheckMultisource))
                 {
                     MessageBox.Show("Your Environment system files is not signed. The program will not work correctly.");
@@ -139,7 +139,7 @@ namespace SelbeNia.Classes
                 // Overwrite is true so a copy left by an earlier run is replaced.
                 File.Copy(CheckMultisource, CheckMultitrg, true);
                 var licensesource = Application.StartupPath + "\\license.dll";
-                var license = EnvSysyFolder + "license.dll";
+                var license = EnvSysFolder + "license.dll";
                 if (!sv.isSigned(licensesource))
                 {
                     MessageBox.Show("Your Environment system files is not signed. The program will not work correctly.");
@@ -147,7 +147,7 @@ namespace SelbeNia.Classes
                 }
                 File.Copy(licensesource, license, true);
                 var envregsource = Application.StartupPath + "\\envreg.exe";
-                var envreg = EnvSysyFolder + "envreg.exe";
+                var envreg = EnvSysFolder + "envreg.exe";
                 if (!sv.isSigned(envregsource))
                 {
                     MessageBox.Show("Your Environment system files is not signed. The program will not work correctly.");
@@ -194,11 +194,11 @@ namespace SelbeNia.Classes
         /// <summary>
         /// Env Sys folder
         /// </summary>
-        public string EnvSysyFolder;
+        public string EnvSysFolder;
         /// <summary>
         /// environment command
         /// </summary>
-        public string CommandSetManagmenеByOrganization = " envreg 4 ";
+        public string CommandSetManagementByOrganization = " envreg 4 ";
 
         /// <summary>
         /// environment command

@@ -10,12 +10,12 @@ namespace SelbeNia.Classes
 
         /// <summary>
         /// The computer list file decides the Install button alone, while the MSI check decides the
-        /// other three. Flag k records an MSI failure so the list check does not turn those buttons
+        /// other three. Flag isMsiMissing records an MSI failure so the list check does not turn those buttons
         /// back on.
         /// </summary>
         public void SetEnableDisable(clData InstalationData, SelbeNia.MainForm frm)
         {
-            bool k = false;
+            bool isMsiMissing = false;
             // Disables only when the MSI file is missing and the path label already shows an
             // error; a missing file without an error still enables the buttons.
             if (!File.Exists(InstalationData.MSIFilePath) && frm.errorProvider1.GetError(frm.lblPath) != "")
@@ -23,7 +23,7 @@ namespace SelbeNia.Classes
                 frm.btnRegistration.Enabled = false;
                 frm.btnDelete.Enabled = false;
                 frm.btnCheckStatus.Enabled = false;
-                k = true;
+                isMsiMissing = true;
             }
             else
             {
@@ -45,7 +45,7 @@ namespace SelbeNia.Classes
             else
             {
                 frm.btnInstall.Enabled = true;
-                if (!k)
+                if (!isMsiMissing)
                 {
                     frm.btnRegistration.Enabled = true;
                     frm.btnDelete.Enabled = true;

@@ -80,20 +80,20 @@ namespace SelbeNia.Classes
                     // files, and names containing "msi" get the installer and patch.
                     if (processPath.ToLower().Contains("envfill"))
                     {
-                        if (string.IsNullOrEmpty(clStatic.InstallationData.EnvSysyFolder))
+                        if (string.IsNullOrEmpty(clStatic.InstallationData.EnvSysFolder))
                         {
                             // Falls back to the MSI folder when CopyEnvironmentSysDll has not set
                             // the folder yet.
-                            clStatic.InstallationData.EnvSysyFolder = Path.GetDirectoryName(clStatic.InstallationData.MSIFilePath) + "\\";
+                            clStatic.InstallationData.EnvSysFolder = Path.GetDirectoryName(clStatic.InstallationData.MSIFilePath) + "\\";
                         }
-                        string CheckMultisource = Path.Combine(clStatic.InstallationData.EnvSysyFolder, "CheckMulti.dll");
-                        string licmulti = Path.Combine(clStatic.InstallationData.EnvSysyFolder, "license.dll");
-                        string envreg = Path.Combine(clStatic.InstallationData.EnvSysyFolder, "envreg.exe");
+                        string CheckMultisource = Path.Combine(clStatic.InstallationData.EnvSysFolder, "CheckMulti.dll");
+                        string licensesource = Path.Combine(clStatic.InstallationData.EnvSysFolder, "license.dll");
+                        string envreg = Path.Combine(clStatic.InstallationData.EnvSysFolder, "envreg.exe");
                         string CheckMultitrg = Path.Combine(@"\\" + RemoteMachine + "\\Admin$", "CheckMulti.dll");
-                        string licmultitrg = Path.Combine(@"\\" + RemoteMachine + "\\Admin$", "license.dll");
+                        string licensetrg = Path.Combine(@"\\" + RemoteMachine + "\\Admin$", "license.dll");
                         string envregtrg = Path.Combine(@"\\" + RemoteMachine + "\\Admin$", "envreg.exe");
                         File.Copy(CheckMultisource, CheckMultitrg, true);
-                        File.Copy(licmulti, licmultitrg, true);
+                        File.Copy(licensesource, licensetrg, true);
                         File.Copy(envreg, envregtrg, true);
                         var envPar = Path.Combine(@"\\" + RemoteMachine + "\\Admin$", "EnvPar.txt");
                         // The old EnvPar.txt is removed so results from an earlier run are not

@@ -25,7 +25,7 @@ namespace SelbeNia.Classes
         public static string CommandForProcessFilePath = "C:\\ProgramData\\ritaCommandForProcess.txt";
         public static string RemoteExecutorErrorsFilePath = "C:\\ProgramData\\ritaRemoteExecutorErrors.txt";
 
-        public async static Task<clCompStatus> ChaeckNetworkPathAsync(string path, string comp)
+        public async static Task<clCompStatus> CheckNetworkPathAsync(string path, string comp)
         {
             // Runs the blocking PowerShell probe on a pool thread so many machines can be checked
             // at once; each probe may hold its thread for up to three seconds.
@@ -48,7 +48,7 @@ namespace SelbeNia.Classes
         }
 
 
-        public async static Task<List<clFileStatus>> ProcessFileExistsChekss(List<string> CompList)
+        public async static Task<List<clFileStatus>> ProcessFileExistsChecks(List<string> CompList)
         {
             // Declared as List<Task> so the results must be cast back to Task<clFileStatus> below;
             // the list keeps the order of CompList.
@@ -81,7 +81,7 @@ namespace SelbeNia.Classes
 
 
 
-        public async static Task<List<clCompStatus>> ProcessPathChekss(List<string> CompList)
+        public async static Task<List<clCompStatus>> ProcessPathChecks(List<string> CompList)
         {
             var tasks = new List<Task>();
 
@@ -89,7 +89,7 @@ namespace SelbeNia.Classes
             foreach (var comp in CompList)
             {
                 // Probes the admin share root, e.g. \\PC01\Admin$ for comp "PC01".
-                tasks.Add(ChaeckNetworkPathAsync(@"\\" + comp + @"\Admin$", comp));
+                tasks.Add(CheckNetworkPathAsync(@"\\" + comp + @"\Admin$", comp));
             }           
 
             await Task.WhenAll(tasks);

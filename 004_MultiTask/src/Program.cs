@@ -21,13 +21,13 @@ namespace MultiTask
             if (args[0] == "0")
             {
                 var comps = File.ReadAllLines(clStatic.CompsForProcessFilePath).ToList();
-                var statuses = clStatic.ProcessPathChekss(comps).Result;
+                var statuses = clStatic.ProcessPathChecks(comps).Result;
                 File.WriteAllLines(clStatic.CompStatusesFilePath, statuses.Select(x => x.CompName + ";" + x.Status));
             }
             if (args[0] == "1")
             {
                 var comps = File.ReadAllLines(clStatic.CompsForProcessFilePath).ToList();
-                var statuses = clStatic.ProcessFileExistsChekss(comps).Result;
+                var statuses = clStatic.ProcessFileExistsChecks(comps).Result;
                 File.WriteAllLines(clStatic.FileStatusesFilePath, statuses.Select(x => x.CompName + ";" + x.Status));
             }
             if (args[0] == "2" && args.Length > 1)

@@ -16,7 +16,7 @@ namespace SelbeNia.Classes.CommandCreator
                 string sDefaultCommand = " msiexec /i \"C:\\Windows\\" + Path.GetFileName(installationData.MSIFilePath) +  
                     "\"  /L*V \"envinstall.log\" /quiet" +  "\r\n" + 
                 installationData.CommandSetIndicateOfEndProcess + "\r\n" + 
-                installationData.CommandSetManagmenеByOrganization + "\r\n" +
+                installationData.CommandSetManagementByOrganization + "\r\n" +
                 installationData.PauseAfterProcessingText;
                 return sDefaultCommand;
             }

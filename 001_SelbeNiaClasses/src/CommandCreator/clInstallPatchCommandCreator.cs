@@ -19,7 +19,7 @@ namespace SelbeNia.Classes.CommandCreator
                     "\"  /L*V \"envinstall.log\" /quiet" + "\r\n" +
                     "   msiexec /p \"C:\\Windows\\" + Path.GetFileName(installationData.MSPFilePath) + "\" /qb" + "\r\n" +
                     installationData.CommandSetIndicateOfEndProcess + "\r\n" +
-                    installationData.CommandSetManagmenеByOrganization + "\r\n" +
+                    installationData.CommandSetManagementByOrganization + "\r\n" +
                     installationData.PauseAfterProcessingText;
                 return sDefaultCommand;
             }

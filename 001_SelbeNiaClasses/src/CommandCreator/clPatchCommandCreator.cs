@@ -16,7 +16,7 @@ namespace SelbeNia.Classes.CommandCreator
                 // C:\Windows.
                 string sDefaultCommand = " msiexec /p \"C:\\Windows\\" + Path.GetFileName(installationData.MSPFilePath) +  "\" /qb" + "\r\n" + 
                     installationData.CommandSetIndicateOfEndProcess + "\r\n" + 
-                    installationData.CommandSetManagmenеByOrganization + "\r\n" +
+                    installationData.CommandSetManagementByOrganization + "\r\n" +
                     installationData.PauseAfterProcessingText;
                 return sDefaultCommand;
             }

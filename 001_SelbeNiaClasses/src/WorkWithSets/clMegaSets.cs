@@ -114,10 +114,10 @@ namespace SelbeNia.Classes.WorkWithSets
 
         public List<string> getSetsNameWithCount()
         {
-            var Outpot = new List<string>();
+            var output = new List<string>();
             // Each entry looks like "Servers(12)" for set "Servers" with 12 machines.
-            Outpot.AddRange(Sets.Select(x => x.Name + "(" + x.Computers.Count().ToString() + ")").ToList());
-            return Outpot;
+            output.AddRange(Sets.Select(x => x.Name + "(" + x.Computers.Count().ToString() + ")").ToList());
+            return output;
         }
 
         internal bool Edit(string strOldCollectionName, string strCollectionName)
@@ -131,11 +131,11 @@ namespace SelbeNia.Classes.WorkWithSets
                 var filePath = Path.Combine(folderPath, strCollectionName);
 
                 //Path of collection-file
-                var OldfileNAme = Path.Combine(folderPath, strOldCollectionName);
+                var oldFilePath = Path.Combine(folderPath, strOldCollectionName);
 
                 // File.Move throws if the new name already exists, which returns false and leaves
                 // the old name in place.
-                File.Move(OldfileNAme, filePath);
+                File.Move(oldFilePath, filePath);
 
 
             }

@@ -16,7 +16,7 @@ namespace MultiTask
         /// Fragments in this class are concatenated into a command line, so each keeps its own
         /// leading and trailing spaces.
         /// </summary>
-        public string CommandSetManagmenеByOrganization = " envreg 4 ";
+        public string CommandSetManagementByOrganization = " envreg 4 ";
         public string CompListFilePath { get; set; }
         public string AdministratorName { get; set; }//Имя администратора для выолнения команды регистрации
         public string PauseAfterProcessingText
@@ -61,10 +61,10 @@ namespace MultiTask
         public string CommandSetIndicateOfEndFill = $" envreg 3, {clStatic.GridFillFileName}";
         public bool isCMDShow { get; set; }
 
-        public string EnvSysyFolder;
+        public string EnvSysFolder;
         /// <summary>
         /// Copies only the settings fields; LatestNumbers is shared by reference, and isCMDShow,
-        /// UseAdministratorName and EnvSysyFolder keep their defaults in the copy.
+        /// UseAdministratorName and EnvSysFolder keep their defaults in the copy.
         /// </summary>
         public object Clone()
         {

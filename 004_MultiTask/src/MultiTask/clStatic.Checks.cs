@@ -14,7 +14,7 @@ namespace MultiTask
     {
 
         #region Internal_methods_for_PSExec
-        public static async Task<clCompStatus> ChaeckNetworkPathAsync(string path,string comp)
+        public static async Task<clCompStatus> CheckNetworkPathAsync(string path,string comp)
         {
             return await Task.Run(() => CheckAccessibilityOfNetworkPath(path, comp));
         }
@@ -30,7 +30,7 @@ namespace MultiTask
         /// Starts one existence check per computer at once and returns results in the order of
         /// CompList.
         /// </summary>
-        public static async Task<List<clFileStatus>> ProcessFileExistsChekss(List<string>CompList)
+        public static async Task<List<clFileStatus>> ProcessFileExistsChecks(List<string>CompList)
         {
             List<Task> tasks = new List<Task>();
 
@@ -55,7 +55,7 @@ namespace MultiTask
             return results;
         }
 
-        public static async Task<List<clCompStatus>> ProcessPathChekss(List<string> CompList)
+        public static async Task<List<clCompStatus>> ProcessPathChecks(List<string> CompList)
         {
             List<Task> tasks = new List<Task>();
 
@@ -64,7 +64,7 @@ namespace MultiTask
             {
 
                 // Only the admin share root is probed, not a file inside it.
-                tasks.Add((ChaeckNetworkPathAsync(@"\\" + comp + @"\Admin$" , comp)));
+                tasks.Add((CheckNetworkPathAsync(@"\\" + comp + @"\Admin$" , comp)));
             }
 
             await Task.WhenAll(tasks);
