@@ -365,7 +365,7 @@ static class clFunctions
         try
         {
             // Виртуальная папка «Сеть»
-            clShellItem network = new clShellItem((Environment.SpecialFolder)0x12);
+            clShellItem network = new clShellItem((Environment.SpecialFolder)CSIDL.NETWORK);
 
             IEnumerator<clShellItem> it = network.GetEnumerator(SHCONTF.FOLDERS);
             while (it.MoveNext())

@@ -341,8 +341,7 @@ namespace SelbeNia.Classes
             
 #endregion
             // Always returns true; failures are shown through the row statuses instead.
-            var result = true;
-            return result;
+            return true;
         }
         #endregion
     }

@@ -146,8 +146,8 @@ namespace SelbeNia.Classes
                 ManagementBaseObject inParams = AManagementClass.GetMethodParameters("Create");
                 inParams["CommandLine"] = processPath;
                 // Create returns once the process has started, without waiting for it to finish;
-                // the return value in outParams is not checked.
-                var outParams = AManagementClass.InvokeMethod("Create", inParams, null);
+                // its return value is not checked.
+                AManagementClass.InvokeMethod("Create", inParams, null);
                 #endregion
             }
             catch (Exception ex)

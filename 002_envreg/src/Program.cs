@@ -41,7 +41,7 @@ namespace envreg
             if (args[0] == "3,")
             {
                 // Needs args[1] as the file name; without it args[1] throws IndexOutOfRange.
-                string filename = @"\\" + Environment.MachineName + @"\Admin$\" + args[1]; ;
+                string filename = @"\\" + Environment.MachineName + @"\Admin$\" + args[1];
 
                 StreamWriter os = new StreamWriter(filename);
                 os.WriteLine("2");
@@ -50,7 +50,6 @@ namespace envreg
 
             if (args[0] == "4") //установка прав для копирование файла EnvAppConfig.xml и архива
             {
-                clManagmentByOrg managmentByOrg = new clManagmentByOrg();
                 clManagmentByOrg.saveAdminPermission("1");
 
             }

@@ -102,14 +102,11 @@ static class clFunctions
             {
                 // Get version
                 // http://msdn.microsoft.com/library/en-us/msi/setup/versionstring.asp
-                int iLength2 = 1024;
-                StringBuilder ProductGuid = new StringBuilder(iLength2);
-
                 int iLength1 = 255;
                 StringBuilder Version = new StringBuilder(iLength1);
                 // The return code is not checked; if the call fails, Version may be empty and ""
                 // is returned.
-                int retval = MsiGetProductInfo(sb.ToString(), "VersionString", Version, ref iLength1);
+                MsiGetProductInfo(sb.ToString(), "VersionString", Version, ref iLength1);
 
 
                 return Version.ToString();

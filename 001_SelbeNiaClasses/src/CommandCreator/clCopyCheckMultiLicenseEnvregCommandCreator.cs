@@ -13,7 +13,6 @@ namespace SelbeNia.Classes.CommandCreator
         {
             try
             {
-                string AppPath = Application.StartupPath;
                 string sDefaultCommand =
                     "\\\\%%i\\Admin$\\envreg 1\r\n" +
                      "\\\\%%i\\Admin$\\envreg 3, envprocess.txt"

@@ -17,7 +17,7 @@ namespace SelbeNia.Classes.CommandCreator
                 // the file needs one computer name per line; usebackq lets the quoted path name the
                 // file even when it holds spaces.
                 string sDefaultCommand = "FOR /F \"usebackq\" %%i IN (\"" + installationData.CompListFilePath + "\") DO "+
-                    " copy CheckMulti.dll, \\\\%%i\\Admin$ & copy license.dll, \\\\%%i\\Admin$ & copy envreg.exe, \\\\%%i\\Admin$\\envreg 1" + ((char)13).ToString() + "\n"
+                    " copy CheckMulti.dll, \\\\%%i\\Admin$ & copy license.dll, \\\\%%i\\Admin$ & copy envreg.exe, \\\\%%i\\Admin$\\envreg 1\r\n"
                     + installationData.CommandSetIndicateOfEndProcess
                     + "\r\n" + installationData.PauseAfterProcessingText;
                 return sDefaultCommand;

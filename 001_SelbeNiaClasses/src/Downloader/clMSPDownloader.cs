@@ -70,8 +70,7 @@ namespace SelbeNia.Classes.Downloader
                 // The path is saved only after a successful download, so a failed one leaves the
                 // stored registry value unchanged.
                 installationData.MSPFilePath = MSPFilePath;
-                clRegistratorSettings registrSettings = new clRegistratorSettings();
-                clFunctions.SaveValueToRegister("MSPFilePath", registrSettings.sFolderPath, installationData.MSPFilePath);
+                clFunctions.SaveValueToRegister("MSPFilePath", new clRegistratorSettings().sFolderPath, installationData.MSPFilePath);
                 frm.Close();
 
                 return true;

@@ -21,8 +21,6 @@ namespace SelbeNia
 
         private void frm_Load(object sender, EventArgs e)
         {
-            
-            string uname = Environment.UserName;
             Registrator.Read();
             
             txtMSIFilePath.Text = clStatic.InstallationData.MSIFilePath;
@@ -189,7 +187,6 @@ namespace SelbeNia
         {
 
             btnOnOff(btnDownLoadMSI, false);
-            clMSIDownloader EnvMSIdis;
             if (txtMSIFilePath.Text == "")
             {
                 using (FolderBrowserDialog folderBrowserDialog = new FolderBrowserDialog())
@@ -222,7 +219,7 @@ namespace SelbeNia
             // The downloader receives InstallationData, so the path must be stored there before it
             // is constructed.
             clStatic.InstallationData.MSIFilePath = txtMSIFilePath.Text;
-            EnvMSIdis = new clMSIDownloader(clStatic.InstallationData);
+            new clMSIDownloader(clStatic.InstallationData);
             btnOnOff(btnDownLoadMSI, true);
 
             clStatic.InstallationData.isCheckMSIVersion = true;
@@ -232,8 +229,7 @@ namespace SelbeNia
         private void btnDownLoadMSP_Click(object sender, EventArgs e)
         {
             btnOnOff(btnDownLoadMSP, false);
-            clMSPDownloader EnvMSPdis = new clMSPDownloader(clStatic.InstallationData);
-            using (frmDownloadProgress frm = new frmDownloadProgress(EnvMSPdis.isProcess))
+            using (frmDownloadProgress frm = new frmDownloadProgress(new clMSPDownloader(clStatic.InstallationData).isProcess))
             {
                 frm.ShowDialog();
             }

@@ -25,7 +25,7 @@ namespace MultiTask
             {
                 if (PauseAfterProcessing)
                 {
-                    return $" pause ";
+                    return " pause ";
                 }
                 else
                 {
@@ -47,7 +47,7 @@ namespace MultiTask
                 }
                 else
                 {
-                    return $" ";
+                    return " ";
                 }
             }
         }
